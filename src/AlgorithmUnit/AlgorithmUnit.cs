@@ -3,6 +3,12 @@ namespace AlgorithmUnit
 	using System;
 	using PABCSystem;
 	
+	// Делегат без параметров: шаг и завершение алгоритма, изменение поля
+	public delegate void Action();
+	
+	// Делегат с целым параметром: изменение скорости анимации
+	public delegate void ActionInt(int value);
+	
 	public struct Point
 	{
 		public int x;

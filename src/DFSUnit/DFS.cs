@@ -90,7 +90,7 @@ namespace DFSUnit
             {
                 // Point equality with _end decides success. The goal is recognised only when it
                 // becomes current, not when it is pushed.
-                if (this._current.coords == this._end)
+                if (AlgorithmUnit.Point.op_Equality(this._current.coords, this._end))
                 {
                     found = true;
                 }

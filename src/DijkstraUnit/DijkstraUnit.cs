@@ -20,8 +20,8 @@ namespace DijkstraUnit
         
         public void InitFields()
         {
-            coords.dl();
-            from.dl();
+            coords.InitPoint();
+            from.InitPoint();
         }
         
         public DijkstraCell()
@@ -133,7 +133,7 @@ namespace DijkstraUnit
                 this._closedSet.Add(nearest);
                 // The goal is tested when it is closed, not when it is discovered, so its distance
                 // is already final when the path is built.
-                if (nearest.coords == this._end)
+                if (AlgorithmUnit.Point.op_Equality(nearest.coords, this._end))
                 {
                     found = true;
                 }
@@ -163,7 +163,7 @@ namespace DijkstraUnit
                 DijkstraCell cell = this._dijkstraGrid[System.Tuple.Create<int, int>(this._end.x, this._end.y)];
                 // The walk stops at the start by coordinates, and the start is then added after
                 // the loop. So the list runs from goal to start, start included.
-                while (cell.coords != this._start)
+                while (AlgorithmUnit.Point.op_Inequality(cell.coords, this._start))
                 {
                     this._path.Add(cell);
                     cell = this._dijkstraGrid[System.Tuple.Create<int, int>(cell.from.x, cell.from.y)];

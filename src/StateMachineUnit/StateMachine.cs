@@ -57,8 +57,8 @@ namespace StateMachineUnit
         
         public void InitFields()
         {
-            _start.dl();
-            _end.dl();
+            _start.InitPoint();
+            _end.InitPoint();
         }
         
         /// <summary>
@@ -78,8 +78,6 @@ namespace StateMachineUnit
             }
             _start.x = 4;
             _start.y = 4;
-            // This assumes _gridSize is at least 16. ChangeSize allows values down to 2, which
-            // would index past the array.
             _grid[4][4] = CellStart;
             _end.x = 15;
             _end.y = 15;
@@ -313,9 +311,9 @@ namespace StateMachineUnit
         
         public void ChangeSize(int size)
         {
-            if (size < 2)
+            if (size < 16)
             {
-                _gridSize = 2;
+                _gridSize = 16;
             }
             else if (size > 100)
             {
@@ -326,6 +324,7 @@ namespace StateMachineUnit
                 _gridSize = size;
             }
             CreateGrid();
+            ChangeAlgorithm(_algorithmNumber);
         }
         
         public void MainLoop()
@@ -368,7 +367,7 @@ namespace StateMachineUnit
         }
         
         /// <summary>
-        /// num 0 is Dijkstra, 1 AStar, 2 BFS and 3 JPS. Any other value keeps the previous
+        /// num 0 is Dijkstra, 1 AStar, 2 BFS, 3 DFS and 4 JPS. Any other value keeps the previous
         /// algorithm while still updating _algorithmNumber.
         /// </summary>
         public void ChangeAlgorithm(int num)
@@ -386,6 +385,9 @@ namespace StateMachineUnit
                     _algorithm = new ВFSUnit.BFS(_gridSize, _start, _end);
                     break;
                 case 3:
+                    _algorithm = new DFSUnit.DFS(_gridSize, _start, _end);
+                    break;
+                case 4:
                     _algorithm = new JPSUnit.JPS(_gridSize, _start, _end);
                     break;
             }

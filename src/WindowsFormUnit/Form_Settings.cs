@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace WindowsFormUnit
 {
     /// <summary>
-    /// Control panel for the shared Algorithm in GraphWindowUnit.machine. It needs machine set
+    /// Control panel for the shared StateMachine in GraphWindowUnit.machine. It needs machine set
     /// before the form is shown, since Form_Settings_Shown uses it at once.
     /// </summary>
     public class Form_Settings : System.Windows.Forms.Form

@@ -20,8 +20,8 @@ namespace ВFSUnit
         
         public void InitFields()
         {
-            coords.dl();
-            from.dl();
+            coords.InitPoint();
+            from.InitPoint();
         }
         
         public BFSCell()
