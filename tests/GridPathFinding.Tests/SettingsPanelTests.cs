@@ -41,7 +41,7 @@ namespace GridPathFinding.Tests
 
         static int[][] Snapshot() => Machine.GridData.Select(column => (int[])column.Clone()).ToArray();
 
-        static int Count(int code) => Machine.GridData.Sum(column => column.Count(cell => cell == code));
+        static int Count(int code) => StateMachineTests.Count(Machine, code);
 
         [Fact]
         public void PlayRunsTheSearchToItsResult()

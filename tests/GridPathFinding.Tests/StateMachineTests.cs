@@ -31,7 +31,7 @@ namespace GridPathFinding.Tests
             return steps;
         }
 
-        static int Count(StateMachine machine, int code)
+        internal static int Count(StateMachine machine, int code)
         {
             int count = 0;
             foreach (int[] column in machine.GridData)
