@@ -311,6 +311,10 @@ namespace StateMachineUnit
         
         public void ChangeSize(int size)
         {
+            if (IsPlaying)
+            {
+                return;
+            }
             if (size < 16)
             {
                 _gridSize = 16;

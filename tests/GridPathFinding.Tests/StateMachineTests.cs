@@ -156,6 +156,14 @@ namespace GridPathFinding.Tests
 
             machine.ChangeSize(500);
             Assert.Equal(100, machine.GridData.Length);
+
+            // While playing the size stays, and the search goes on over the same grid.
+            machine.ChangeSize(20);
+            machine.IsPlaying = true;
+            machine.ChangeSize(30);
+            Assert.Equal(20, machine.GridData.Length);
+            RunToEnd(machine);
+            Assert.Equal(154, machine.PathLength);
         }
     }
 }
