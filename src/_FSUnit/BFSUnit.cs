@@ -98,30 +98,28 @@ namespace ВFSUnit
             bool found = false;
             if (this._openSet != null && this._openSet.Count > 0)
             {
-                // A cell can be dequeued more than once if it was enqueued twice before closing.
-                // Later copies expand again but find their neighbours already closed.
+                // A cell can be dequeued more than once, since it is queued again, closed or not,
+                // whenever its distance drops. Each copy expands with the cell's latest distance.
                 BFSCell current = this._openSet.Dequeue();
                 this._closedSet.Add(current);
-                // Compares by reference to the goal's grid cell. The goal's neighbours are still
-                // expanded in this same step before the search stops.
-                if (current == this._bfsGrid[System.Tuple.Create<int, int>(this._end.x, this._end.y)])
-                {
-                    found = true;
-                }
                 foreach (BFSCell neighbour in GetNeighbours(current))
                 {
-                    if (!this._closedSet.Contains(neighbour))
+                    int distance = current.distance + Distance(current.coords.x, current.coords.y, neighbour.coords.x, neighbour.coords.y);
+                    // A cell gets queued only when its distance improves, so cells already
+                    // reached at lower cost are not queued again.
+                    if (neighbour.distance > distance)
                     {
-                        int distance = current.distance + Distance(current.coords.x, current.coords.y, neighbour.coords.x, neighbour.coords.y);
-                        // A cell gets queued only when its distance improves, so cells already
-                        // reached at lower cost are not queued again.
-                        if (neighbour.distance > distance)
-                        {
-                            this._openSet.Enqueue(neighbour);
-                            neighbour.distance = distance;
-                            neighbour.from = current.coords;
-                        }
+                        this._openSet.Enqueue(neighbour);
+                        neighbour.distance = distance;
+                        neighbour.from = current.coords;
                     }
+                }
+                // The goal's distance is final once it has been reached and no queued cell is
+                // cheaper, since only a cheaper cell could still lower it.
+                BFSCell goal = this._bfsGrid[System.Tuple.Create<int, int>(this._end.x, this._end.y)];
+                if (goal.distance < int.MaxValue && this._openSet.All(cell => cell.distance >= goal.distance))
+                {
+                    found = true;
                 }
             }
             if (found)

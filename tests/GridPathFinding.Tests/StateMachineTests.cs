@@ -44,7 +44,7 @@ namespace GridPathFinding.Tests
         [Theory]
         [InlineData(0, 235)] // Dijkstra: shortest path
         [InlineData(1, 63)]  // A*: the same path, far fewer cells
-        [InlineData(2, 250)] // breadth-first
+        [InlineData(2, 239)] // breadth-first
         [InlineData(4, 16)]  // JPS: only jump points are closed
         public void SearchesGoRoundTheWall(int algorithm, int closedCells)
         {
@@ -54,6 +54,20 @@ namespace GridPathFinding.Tests
             Assert.Equal(closedCells, machine.ClosedCells);
             Assert.False(machine.IsPlaying);
             Assert.Equal(1, machine.GridData[10][5]);
+        }
+
+        [Fact]
+        public void BreadthFirstSearchKeepsTheCheaperRouteThatTakesMoreSteps()
+        {
+            // From (4,4) to (10,1) past walls at (9,1) and (9,2): the fewest steps cost 80, the
+            // cheapest route 78 takes one step more.
+            StateMachine machine = new StateMachine(20);
+            machine.ChangeAlgorithm(2);
+            machine.SetCellType(6, 10, 1);
+            machine.SetCellType(1, 9, 1);
+            machine.SetCellType(1, 9, 2);
+            RunToEnd(machine);
+            Assert.Equal(78, machine.PathLength);
         }
 
         [Fact]
