@@ -129,10 +129,8 @@ namespace PABCSystem
 		// Предназначена для сравнения объектов на равенство
 		public override bool Equals(Object o)
 		{
-			// The cast throws InvalidCastException for an object of another type and
-			// NullReferenceException for null, instead of returning false.
-			CharRange r=(CharRange)(o);
-			return (this.l==r.l) && (this.h==r.h);
+			CharRange r=o as CharRange;
+			return (r!=null) && (this.l==r.l) && (this.h==r.h);
 		}
 		
 		// Предназначена для вычисления ХэШкода перед помещением в хэштаблицу
@@ -201,10 +199,10 @@ namespace PABCSystem
 		// Предназначена для сравнения объектов на равенство
 		public override bool Equals(Object o)
 		{
-			RealRange r=(RealRange)(o);
+			RealRange r=o as RealRange;
 			// Bounds are compared with exact double equality, so ranges whose ends differ only by
 			// rounding are unequal.
-			return (this.l==r.l) && (this.h==r.h);
+			return (r!=null) && (this.l==r.l) && (this.h==r.h);
 		}
 		
 		// Предназначена для вычисления ХэШкода перед помещением в хэштаблицу
