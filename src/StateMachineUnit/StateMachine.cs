@@ -386,7 +386,7 @@ namespace StateMachineUnit
                     _algorithm = new AStarUnit.AStar(_gridSize, _start, _end);
                     break;
                 case 2:
-                    _algorithm = new ВFSUnit.BFS(_gridSize, _start, _end);
+                    _algorithm = new BFSUnit.BFS(_gridSize, _start, _end);
                     break;
                 case 3:
                     _algorithm = new DFSUnit.DFS(_gridSize, _start, _end);

@@ -117,7 +117,7 @@ namespace GridPathFinding.Tests
             form.rb_algAStar_MouseClick(form.rb_algAStar, click);
             Assert.IsType<AStarUnit.AStar>(Machine._algorithm);
             form.rb_algWFS_MouseClick(form.rb_algWFS, click);
-            Assert.IsType<ВFSUnit.BFS>(Machine._algorithm);
+            Assert.IsType<BFSUnit.BFS>(Machine._algorithm);
             form.rb_algDFS_MouseClick(form.rb_algDFS, click);
             Assert.IsType<DFSUnit.DFS>(Machine._algorithm);
             form.rb_algDijkstra_MouseClick(form.rb_algDijkstra, click);

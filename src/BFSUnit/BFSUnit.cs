@@ -1,4 +1,4 @@
-namespace ВFSUnit
+namespace BFSUnit
 {
     using PABCSystem;
     using System;
