@@ -55,7 +55,6 @@ namespace AStarUnit
 		public AStar(int gridSize, Point start, Point finish) : 
 				base(gridSize, start, finish)
 		{
-			AStar t = this;
 			this.InitAStar();
 			// Every cell starts with fCost int.MaxValue, so the first relaxation through
 			// GetNeighbours always lowers it.
@@ -75,7 +74,7 @@ namespace AStarUnit
 			// start must lie inside the grid, or the dictionary lookup throws
 			// KeyNotFoundException.
 			startPoint = this._aStarGrid[Tuple.Create(_start.x, _start.y)];
-			startPoint.hCost = t.Distance(this._start.x, this._start.y, this._end.x, this._end.y);
+			startPoint.hCost = this.Distance(this._start.x, this._start.y, this._end.x, this._end.y);
 			startPoint.fCost = startPoint.hCost;
 			this._openSet = new List<AStarCell>();
 			this._openSet.Add(startPoint);
@@ -91,8 +90,6 @@ namespace AStarUnit
 		
 		protected internal List<AStarCell> GetNeighbours(AStarCell cell)
 		{
-			bool t = true;
-			AStar q = this;
 			List<AStarCell> neighbours = new List<AStarCell>();
 			AStarCell current;
 			for (int x = -1; x <= 1; x++)
@@ -101,10 +98,10 @@ namespace AStarUnit
 				{
 					// Diagonal moves are allowed even between two blocked orthogonal cells; only
 					// the target cell's walkability is checked.
-					if ((x != 0 || y != 0) && this._aStarGrid.TryGetValue(Tuple.Create(cell.coords.x + x, cell.coords.y + y), out current) && t && q.IsWalkable(cell.coords.x + x, cell.coords.y + y)) 
+					if ((x != 0 || y != 0) && this._aStarGrid.TryGetValue(Tuple.Create(cell.coords.x + x, cell.coords.y + y), out current) && this.IsWalkable(cell.coords.x + x, cell.coords.y + y)) 
 					{
-						int gCost = cell.gCost + q.Distance(cell.coords.x, cell.coords.y, current.coords.x, current.coords.y);
-						int hCost = q.Distance(current.coords.x, current.coords.y, this._end.x, this._end.y);
+						int gCost = cell.gCost + this.Distance(cell.coords.x, cell.coords.y, current.coords.x, current.coords.y);
+						int hCost = this.Distance(current.coords.x, current.coords.y, this._end.x, this._end.y);
 						int fCost = gCost + hCost;
 						// Relaxation compares f rather than g, and cells are updated even when
 						// already closed, since closed membership is checked later in Step.
@@ -128,7 +125,6 @@ namespace AStarUnit
 		// Шаг алгоритма (одна итерация)
 		public override void Step()
 		{
-			AStar t = this;
 			AStarCell current = null;
 			bool flag = false;
 			if ((this._openSet != null) && (_openSet.Count > 0)) 
@@ -148,7 +144,7 @@ namespace AStarUnit
 				}
 				else 
 				{
-					List<AStarCell> neighbours = t.GetNeighbours(current);
+					List<AStarCell> neighbours = this.GetNeighbours(current);
 					foreach (AStarCell neighbour in neighbours)
 					{
 						if (this.IsWalkable(neighbour.coords.x, neighbour.coords.y) && (!this._closedSet.Contains(neighbour)) && (!this._openSet.Contains(neighbour))) 
@@ -207,13 +203,12 @@ namespace AStarUnit
 		
 		public override int GetPathLength()
 		{
-			AStar t = this;
 			int length = 0;
 			// Sums Distance between consecutive path cells; an empty or one-cell path gives 0.
 			// Example: a path of three straight steps gives 30.
 			for (int i = _path.Count - 2; i >= 0; i--)
 			{
-				length = length + t.Distance(this._path[i].coords.x, this._path[i].coords.y, this._path[i + 1].coords.x, this._path[i + 1].coords.y);
+				length = length + this.Distance(this._path[i].coords.x, this._path[i].coords.y, this._path[i + 1].coords.x, this._path[i + 1].coords.y);
 			}
 			return length;
 		}

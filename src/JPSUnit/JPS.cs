@@ -22,8 +22,6 @@ namespace JPSUnit
 		// Нахождения точки скачка в заданном направлении
 		internal void Jump(AStarCell cell, Point direction)
 		{
-			bool t = true;
-			JPS s = this;
 			AStarCell normal;
 			AStarCell diagonal;
 			bool forced = false;
@@ -35,49 +33,49 @@ namespace JPSUnit
 				{
 					// On reaching the end along a straight scan, the last diagonal jump cell is
 					// opened from the expanded cell, then the end is opened from that jump cell.
-					s.AddCell(_temporary, _current.coords);
-					s.AddCell(_aStarGrid[Tuple.Create(this._end.x, this._end.y)], _temporary.coords);
+					this.AddCell(_temporary, _current.coords);
+					this.AddCell(_aStarGrid[Tuple.Create(this._end.x, this._end.y)], _temporary.coords);
 					return;
 				}
-				if (s.GetCell(cell, new Point(-1, 0), direction, out normal)) 
+				if (this.GetCell(cell, new Point(-1, 0), direction, out normal)) 
 				{
-					if (s.IsWalkable(normal.coords.x, normal.coords.y)) 
+					if (this.IsWalkable(normal.coords.x, normal.coords.y)) 
 					{
 					}
 					else 
 					{
 						// A blocked side cell with an open cell diagonally ahead of it is a forced
 						// neighbour, so this cell becomes a jump point through _temporary.
-						if (s.GetCell(cell, new Point(-1, 1), direction, out diagonal) && t && s.IsWalkable(diagonal.coords.x, diagonal.coords.y)) 
+						if (this.GetCell(cell, new Point(-1, 1), direction, out diagonal) && this.IsWalkable(diagonal.coords.x, diagonal.coords.y)) 
 						{
-							s.AddCell(_temporary, _current.coords);
-							s.AddCell(cell, _temporary.coords);
+							this.AddCell(_temporary, _current.coords);
+							this.AddCell(cell, _temporary.coords);
 							forced = true;
 						}
 					}
 				}
-				if (s.GetCell(cell, new Point(1, 0), direction, out normal)) 
+				if (this.GetCell(cell, new Point(1, 0), direction, out normal)) 
 				{
-					if (s.IsWalkable(normal.coords.x, normal.coords.y)) 
+					if (this.IsWalkable(normal.coords.x, normal.coords.y)) 
 					{
 					}
 					else 
 					{
-						if (s.GetCell(cell, new Point(1, 1), direction, out diagonal) && t && s.IsWalkable(diagonal.coords.x, diagonal.coords.y)) 
+						if (this.GetCell(cell, new Point(1, 1), direction, out diagonal) && this.IsWalkable(diagonal.coords.x, diagonal.coords.y)) 
 						{
-							s.AddCell(_temporary, _current.coords);
-							s.AddCell(cell, _temporary.coords);
+							this.AddCell(_temporary, _current.coords);
+							this.AddCell(cell, _temporary.coords);
 							forced = true;
 						}
 					}
 				}
-				if (s.GetCell(cell, new Point(0, 1), direction, out normal)) 
+				if (this.GetCell(cell, new Point(0, 1), direction, out normal)) 
 				{
-					if (s.IsWalkable(normal.coords.x, normal.coords.y)) 
+					if (this.IsWalkable(normal.coords.x, normal.coords.y)) 
 					{
 						// The cell ahead (pos (0,1)) is scanned recursively in the offset
 						// direction, which equals direction itself.
-						s.Jump(normal, new Point(normal.coords.x - cell.coords.x, normal.coords.y - cell.coords.y));
+						this.Jump(normal, new Point(normal.coords.x - cell.coords.x, normal.coords.y - cell.coords.y));
 					}
 				}
 			}
@@ -89,49 +87,49 @@ namespace JPSUnit
 				if (Point.op_Equality(cell.coords, _end)) 
 				{
 					this._viewed.Add(cell);
-					s.AddCell(cell, _current.coords);
+					this.AddCell(cell, _current.coords);
 					return;
 				}
-				if (s.GetCell(cell, new Point(-1, -1), direction, out normal)) 
+				if (this.GetCell(cell, new Point(-1, -1), direction, out normal)) 
 				{
-					if (s.IsWalkable(normal.coords.x, normal.coords.y)) 
+					if (this.IsWalkable(normal.coords.x, normal.coords.y)) 
 					{
 					}
 					else 
 					{
-						if (s.GetCell(cell, new Point(-1, 0), direction, out diagonal) && t && s.IsWalkable(diagonal.coords.x, diagonal.coords.y)) 
+						if (this.GetCell(cell, new Point(-1, 0), direction, out diagonal) && this.IsWalkable(diagonal.coords.x, diagonal.coords.y)) 
 						{
-							s.AddCell(cell, _current.coords);
-							s.AddCell(diagonal, cell.coords);
+							this.AddCell(cell, _current.coords);
+							this.AddCell(diagonal, cell.coords);
 							forced = true;
 						}
 					}
 				}
-				if (s.GetCell(cell, new Point(1, -1), direction, out normal)) 
+				if (this.GetCell(cell, new Point(1, -1), direction, out normal)) 
 				{
-					if (s.IsWalkable(normal.coords.x, normal.coords.y)) 
+					if (this.IsWalkable(normal.coords.x, normal.coords.y)) 
 					{
 					}
 					else 
 					{
-						if (s.GetCell(cell, new Point(1, 0), direction, out diagonal) && t && s.IsWalkable(diagonal.coords.x, diagonal.coords.y)) 
+						if (this.GetCell(cell, new Point(1, 0), direction, out diagonal) && this.IsWalkable(diagonal.coords.x, diagonal.coords.y)) 
 						{
-							s.AddCell(cell, _current.coords);
-							s.AddCell(diagonal, cell.coords);
+							this.AddCell(cell, _current.coords);
+							this.AddCell(diagonal, cell.coords);
 							forced = true;
 						}
 					}
 				}
 				// From a diagonal cell, both orthogonal components of the direction are scanned
 				// before the diagonal continues.
-				if (s.GetCell(cell, new Point(-1, 1), direction, out normal)) if (s.IsWalkable(normal.coords.x, normal.coords.y)) s.Jump(normal, new Point(normal.coords.x - cell.coords.x, normal.coords.y - cell.coords.y));
-				if (s.GetCell(cell, new Point(1, 1), direction, out normal)) if (s.IsWalkable(normal.coords.x, normal.coords.y)) s.Jump(normal, new Point(normal.coords.x - cell.coords.x, normal.coords.y - cell.coords.y));
+				if (this.GetCell(cell, new Point(-1, 1), direction, out normal)) if (this.IsWalkable(normal.coords.x, normal.coords.y)) this.Jump(normal, new Point(normal.coords.x - cell.coords.x, normal.coords.y - cell.coords.y));
+				if (this.GetCell(cell, new Point(1, 1), direction, out normal)) if (this.IsWalkable(normal.coords.x, normal.coords.y)) this.Jump(normal, new Point(normal.coords.x - cell.coords.x, normal.coords.y - cell.coords.y));
 			}
 			// Scanning continues in the same direction only while no forced neighbour was found
 			// here; recursion depth grows with scan length.
-			if (s.IsWalkable(cell.coords.x + direction.x, cell.coords.y + direction.y) && t && (!forced)) 
+			if (this.IsWalkable(cell.coords.x + direction.x, cell.coords.y + direction.y) && (!forced)) 
 			{
-				if (s.GetCell(cell, new Point(0, 1), direction, out normal)) s.Jump(normal, direction);
+				if (this.GetCell(cell, new Point(0, 1), direction, out normal)) this.Jump(normal, direction);
 			}
 			// Cells are marked viewed after scanning, so GetCell refuses them and later scans
 			// never revisit them.
@@ -140,11 +138,10 @@ namespace JPSUnit
 		
 		internal void UpdateCell(AStarCell cell, Point from)
 		{
-			JPS t = this;
 			// from must already hold a valid gCost, since g is built from its stored value plus
 			// the octile distance.
-			cell.gCost = _aStarGrid[Tuple.Create(from.x, from.y)].gCost + t.Distance(cell.coords.x, cell.coords.y, from.x, from.y);
-			cell.hCost = t.Distance(cell.coords.x, cell.coords.y, this._end.x, this._end.y);
+			cell.gCost = _aStarGrid[Tuple.Create(from.x, from.y)].gCost + this.Distance(cell.coords.x, cell.coords.y, from.x, from.y);
+			cell.hCost = this.Distance(cell.coords.x, cell.coords.y, this._end.x, this._end.y);
 			cell.fCost = cell.gCost + cell.hCost;
 			cell.from = from;
 		}
@@ -152,7 +149,6 @@ namespace JPSUnit
 		// Возврат значения по данной клетке в клетку выбранную в качестве родительской + смещение
 		internal bool GetCell(AStarCell parent, Point pos, Point dir, out AStarCell cell)
 		{
-			bool t = false;
 			Point offset=new Point();
 			offset.InitPoint();
 			if (pos.x > 0) 
@@ -186,7 +182,7 @@ namespace JPSUnit
 			offset.y = offset.y + parent.coords.y;
 			// Returns false for cells off the grid and for cells already viewed, open or closed,
 			// so each cell is handed out at most once.
-			if (_aStarGrid.TryGetValue(Tuple.Create(offset.x, offset.y), out cell)) if ((_viewed.Contains(cell)) || t || _openSet.Contains(cell) || t || _closedSet.Contains(cell)) 
+			if (_aStarGrid.TryGetValue(Tuple.Create(offset.x, offset.y), out cell)) if ((_viewed.Contains(cell)) || _openSet.Contains(cell) || _closedSet.Contains(cell)) 
 			{
 				return false;
 			}
@@ -200,12 +196,11 @@ namespace JPSUnit
 		
 		internal void AddCell(AStarCell cell, Point from)
 		{
-			JPS t = this;
 			// A cell already open or closed keeps its first costs and parent; a cheaper later
 			// route never replaces them.
 			if ((!_closedSet.Contains(cell)) && (!_openSet.Contains(cell))) 
 			{
-				t.UpdateCell(cell, from);
+				this.UpdateCell(cell, from);
 				_openSet.Add(cell);
 			}
 		}
@@ -222,7 +217,6 @@ namespace JPSUnit
 		// Шаг алгоритма (одна итерация)
 		public override void Step()
 		{
-			JPS t = this;
 			AStarCell current = null;
 			bool flag = false;
 			Point direction=new Point();
@@ -246,10 +240,10 @@ namespace JPSUnit
 					if (this._end.y - this._current.coords.y < 0) direction.y = -1; else direction.y = 1;
 					// All four diagonal directions are scanned, the one toward the end first, so
 					// its jump points enter the open list first.
-					t.Jump(_current, new Point(direction.x, direction.y));
-					t.Jump(_current, new Point(-direction.x, -direction.y));
-					t.Jump(_current, new Point(-direction.x, direction.y));
-					t.Jump(_current, new Point(direction.x, -direction.y));
+					this.Jump(_current, new Point(direction.x, direction.y));
+					this.Jump(_current, new Point(-direction.x, -direction.y));
+					this.Jump(_current, new Point(-direction.x, direction.y));
+					this.Jump(_current, new Point(direction.x, -direction.y));
 				}
 			}
 			Point way=new Point();
