@@ -60,8 +60,7 @@ namespace GraphWPFBase
         /// </summary>
         public System.Windows.Controls.DockPanel MainPanel()
         {
-            System.Windows.Controls.DockPanel panel = this.Content as System.Windows.Controls.DockPanel;
-            return panel;
+            return this.Content as System.Windows.Controls.DockPanel;
         }
     }
 }

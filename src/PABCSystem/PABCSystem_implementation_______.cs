@@ -114,16 +114,13 @@ namespace PABCSystem
 		// Необобщенная версия энумератора
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
 		{
-			System.Collections.IEnumerator res=GetEnumerator();
-			return res;
+			return GetEnumerator();
 		}
 		
 		// Перекрывает стандартный метод для строкового распечатывания элементов объекта данного типа данных
 		public override string ToString()
 		{
-			String res="";
-			res=String.Format("{0}..{1}", this.l, this.h);
-			return res;
+			return String.Format("{0}..{1}", this.l, this.h);
 		}
 		
 		// Предназначена для сравнения объектов на равенство
@@ -191,9 +188,7 @@ namespace PABCSystem
 		// Перекрывает стандартный метод для строкового распечатывания элементов объекта данного типа данных
 		public override string ToString()
 		{
-			String res="";
-			res=String.Format("{0}..{1}", this.l, this.h);
-			return res;
+			return String.Format("{0}..{1}", this.l, this.h);
 		}
 		
 		// Предназначена для сравнения объектов на равенство

@@ -20,8 +20,7 @@ namespace __RedirectIOMode
 		{
 			if (!__RedirectIOMode_implementation______.__RedirectIOMode_implementation______.ReadlnSignalSended) 
 				__RedirectIOMode_implementation______.__RedirectIOMode_implementation______.SendReadlnRequest();
-			int res=base.peek();
-			return res;
+			return base.peek();
 		}
 		
 		public override char read_symbol()
@@ -39,7 +38,6 @@ namespace __RedirectIOMode
 		
 		public override string ReadLine()
 		{
-			string res="";
 			if (!__RedirectIOMode_implementation______.__RedirectIOMode_implementation______.ReadlnSignalSended) 
 				__RedirectIOMode_implementation______.__RedirectIOMode_implementation______.SendReadlnRequest();
 			string s=base.ReadLine();
@@ -47,8 +45,7 @@ namespace __RedirectIOMode
 			// '\n' to keep read_symbol's line tracking in step.
 			__RedirectIOMode_implementation______.__RedirectIOMode_implementation______.ReadlnSignalSended = false;
 			__RedirectIOMode_implementation______.__RedirectIOMode_implementation______.LastReadSymbol = '\n';
-			res=s;
-			return res;
+			return s;
 		}
 		
 		static __ReadSignalOISystem()
