@@ -16,11 +16,11 @@ namespace WindowsFormUnit
     {
         public Form_Settings()
         {
-            fu();
+            InitFields();
             InitializeComponent();
         }
 
-        public void fu()
+        public void InitFields()
         {
         }
 
