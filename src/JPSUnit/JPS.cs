@@ -27,7 +27,7 @@ namespace JPSUnit
 			bool forced = false;
 			// Odd |dx+dy| means an orthogonal direction, e.g. (1,0) or (0,-1); diagonal directions
 			// such as (1,1) or (1,-1) give an even sum.
-			if (global::PABCSystem.PABCSystem.Abs((direction.x + direction.y)) % 2 == 1) 
+			if (global::PABCSystem.PABCSystem.Abs(direction.x + direction.y) % 2 == 1) 
 			{
 				if (Point.op_Equality(cell.coords, _end)) 
 				{
@@ -182,7 +182,7 @@ namespace JPSUnit
 			offset.y = offset.y + parent.coords.y;
 			// Returns false for cells off the grid and for cells already viewed, open or closed,
 			// so each cell is handed out at most once.
-			if (_aStarGrid.TryGetValue(Tuple.Create(offset.x, offset.y), out cell)) if ((_viewed.Contains(cell)) || _openSet.Contains(cell) || _closedSet.Contains(cell)) 
+			if (_aStarGrid.TryGetValue(Tuple.Create(offset.x, offset.y), out cell)) if (_viewed.Contains(cell) || _openSet.Contains(cell) || _closedSet.Contains(cell)) 
 			{
 				return false;
 			}

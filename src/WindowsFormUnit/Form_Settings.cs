@@ -52,8 +52,8 @@ namespace WindowsFormUnit
         public void Finish()
         {
             Activation(true);
-            label_PathInfo.Text = (GraphWindowUnit.GraphWindowUnit.machine.PathLength).ToString();
-            label_CellsResearchedInfo.Text = (GraphWindowUnit.GraphWindowUnit.machine.ClosedCells).ToString();
+            label_PathInfo.Text = GraphWindowUnit.GraphWindowUnit.machine.PathLength.ToString();
+            label_CellsResearchedInfo.Text = GraphWindowUnit.GraphWindowUnit.machine.ClosedCells.ToString();
 
             groupBox_Result.Visible = true;
         }
