@@ -111,9 +111,6 @@ namespace AStarUnit
 							current.hCost = hCost;
 							current.fCost = fCost;
 							current.from = cell.coords;
-							// current is a reference type, so this write-back stores the same
-							// object already in the dictionary.
-							this._aStarGrid[Tuple.Create(cell.coords.x + x, cell.coords.y + y)] = current;
 						}
 						neighbours.Add(current);
 					}
