@@ -8,8 +8,8 @@ namespace DFSUnit
 		public Point coords;
 		
 		/// <summary>
-		/// Step count from the start cell for the depth-first walk, with from recording the cell it
-		/// was reached from.
+		/// Cost from the start cell along the depth-first walk, 10 a straight step and 14 a diagonal
+		/// one, with from recording the cell it was reached from.
 		/// </summary>
 		public int distance;
 		
